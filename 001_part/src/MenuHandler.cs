@@ -183,7 +183,7 @@ public class MenuHandler : MonoBehaviour {
 						CommonUIHandler.Instance.FadeIn();
 					}
 					// storeID picks which store tab OpenStorePage opens: 1 from Store, 2 from Cash
-					// and 3 from Gems on the main menu.
+					// and 3 from Gems, on the main menu and the upgrade page alike.
 					storeID = 1;
                     mPrevState = eGameState.MAIN_MENU;
 					StaticVariables.mGameState 		= eGameState.PAGE_ANIMATING;
@@ -337,7 +337,7 @@ public class MenuHandler : MonoBehaviour {
 					{
 						CommonUIHandler.Instance.FadeIn();
 					}
-					storeID = 1;
+					storeID = 2;
 					mPrevState 						= StaticVariables.mGameState;
 					StaticVariables.mGameState 		= eGameState.PAGE_ANIMATING;
 					StartCoroutine(CloseUpgradePage(0.55f));
@@ -415,6 +415,8 @@ public class MenuHandler : MonoBehaviour {
 	#region SOCIAL_RESPONSE
 	public void OnSignedInResponse()
 	{
+		spr_SignIn.SetActive(false);
+        spr_SignOut.SetActive(true);
     }
 	public void OnSignedOutResponse()
 	{
@@ -493,9 +495,11 @@ public class MenuHandler : MonoBehaviour {
     }
     void SetGiftButtonState(bool Visibility)
     {
+        obj_Gift.SetActive(Visibility);
     }
     void SetBackButtonState(bool Visibility)
     {
+        obj_Back.SetActive(Visibility);
     }
     IEnumerator ShowMenuPage(float delay=0f)
     {

@@ -41,14 +41,13 @@ public class AIAnimationHandler : MonoBehaviour
 
     public void SetAccessories()
     {
-        // The phone object is never switched here, even though the Phone flag affects variant
-        // choice.
         obj_Hat.SetActive(_wearablesRef.Hat);
         obj_Gun.SetActive(_wearablesRef.Gun);
         obj_Suitcase.SetActive(_wearablesRef.Suitcase);
         obj_Headphone.SetActive(_wearablesRef.Headphone);
         obj_Bag.SetActive(_wearablesRef.Bag);
         obj_suicideBomb.SetActive(_wearablesRef.SuicideBomb);
+        obj_Phone.SetActive(_wearablesRef.Phone);
         Debug.Log("GUN::" + _wearablesRef.Gun);
         _animator.SetBool("Gun", _wearablesRef.Gun);
         _animator.SetBool("Suitcase", _wearablesRef.Suitcase);
