@@ -78,8 +78,8 @@ string Status()
 	GameObject[] accessories = { ai.obj_Gun, ai.obj_Hat, ai.obj_Suitcase, ai.obj_Headphone, ai.obj_Bag, ai.obj_suicideBomb, ai.obj_Phone };
 	string[] triggers = { "Idle", "Walk", "Run", "Dead", "ShootPlayer", "KneeDown" };
 	return string.Join(Environment.NewLine,
-		"== state " + StaticVariables.mGameState + " | pages: " + string.Join(" ", pages.Where(p => p.activeInHierarchy).Select(p => p.name))
-			+ (ui.obj_Store.activeSelf ? " Store(tab " + tab + ")" : ""),
+		"== state " + StaticVariables.mGameState + " | pages: " + string.Join(" ", pages.Where(p => p.activeInHierarchy).Select(p => p.name)
+			.Concat(ui.obj_Store.activeSelf ? new[] { "Store(tab " + tab + ")" } : new string[0])),
 		"   coins " + ui.txt_Coins.text + " gems " + ui.txt_Diamonds.text + " | sound label '" + menu.Sound_text.text + "' volume " + AudioListener.volume
 			+ " | rate " + (menu.btn_Rate.activeSelf ? "shown" : "hidden") + " | sign-in " + (menu.spr_SignIn.activeSelf ? "SignIn" : "") + (menu.spr_SignOut.activeSelf ? "SignOut" : ""),
 		"   details '" + menu.txt_LevelTitle.text + "' '" + menu.txt_lvlDes.text + "' fire " + menu.txt_ReqBulletVal.text + " " + menu.txt_Difficulty.text + " " + menu.txt_Difficulty.color

@@ -12,24 +12,29 @@ public class MenuAnimationHandler : MonoBehaviour
 	public IEnumerator StartEntry(eGameState state, float delay)
 	{
 		yield return new WaitForSeconds(delay);
-		yield return Fade(0f, 1f);
+		yield return Animate(0f, 1f);
 		StaticVariables.mGameState = state;
 	}
 
 	public IEnumerator ExitAnimation()
 	{
-		yield return Fade(1f, 0f);
+		yield return Animate(1f, 0f);
 		gameObject.SetActive(false);
 	}
 
-	IEnumerator Fade(float from, float to)
+	IEnumerator Animate(float from, float to)
 	{
-		CanvasGroup group = GetComponent<CanvasGroup>();
 		for (float t = 0f; t < f_AnimTime; t += Time.deltaTime)
 		{
-			group.alpha = from + (to - from) * t / f_AnimTime;
+			Show(from + (to - from) * t / f_AnimTime);
 			yield return null;
 		}
-		group.alpha = to;
+		Show(to);
+	}
+
+	// How far in the page is, from 0 (out) to 1 (in).
+	protected virtual void Show(float amount)
+	{
+		GetComponent<CanvasGroup>().alpha = amount;
 	}
 }

@@ -4,29 +4,15 @@ using UnityEngine;
 /// <summary>
 /// On a popup (settings, daily bonus): scales it in, then hands over the state, and scales it out.
 /// </summary>
-public class PopUpAnimationHandler : MonoBehaviour
+public class PopUpAnimationHandler : MenuAnimationHandler
 {
-	public float f_AnimTime = 0.3f;
-
 	public IEnumerator EntryAnimation(eGameState state)
 	{
-		yield return Scale(0f, 1f);
-		StaticVariables.mGameState = state;
+		return StartEntry(state, 0f);
 	}
 
-	public IEnumerator ExitAnimation()
+	protected override void Show(float amount)
 	{
-		yield return Scale(1f, 0f);
-		gameObject.SetActive(false);
-	}
-
-	IEnumerator Scale(float from, float to)
-	{
-		for (float t = 0f; t < f_AnimTime; t += Time.deltaTime)
-		{
-			transform.localScale = Vector3.one * (from + (to - from) * t / f_AnimTime);
-			yield return null;
-		}
-		transform.localScale = Vector3.one * to;
+		transform.localScale = Vector3.one * amount;
 	}
 }

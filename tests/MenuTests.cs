@@ -63,6 +63,7 @@ public class MenuTests : SceneTest
 		Assert.True(menu.obj_Upgrades.activeSelf);
 		Assert.False(menu.obj_Menu.activeSelf);
 		Assert.False(menu.obj_Gift.activeSelf);
+		Assert.False(menu.obj_Back.activeSelf);
 		Assert.False(scene.commonUI.obj_Fade.activeSelf);
 		Assert.Equal(45f, scene.camera.fieldOfView);
 		Click("Back", 1.5f);
