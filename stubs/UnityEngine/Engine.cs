@@ -67,8 +67,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HeaderAttribute : Attribute
 	{
-		public readonly string header;
-		public HeaderAttribute(string header) { this.header = header; }
+		public HeaderAttribute(string header) { }
 	}
 
 	// No canvas is laid out here: positions are set directly, so there is nothing to update.
