@@ -51,6 +51,15 @@ public class MenuTests : SceneTest
 		Assert.Equal(0, StaticVariables.iTotalCoins);
 	}
 
+	[Fact]
+	public void DailyBonus_NotShownOnceTheMenuIsLeft()
+	{
+		Load(1, 0.7f);
+		Click("Play");
+		Assert.False(menu.obj_DailyBonus.activeSelf);
+		Assert.Equal(eGameState.UPGRADES, StaticVariables.mGameState);
+	}
+
 	[Theory]
 	[InlineData("Play")]
 	[InlineData("upgrade")]

@@ -528,9 +528,9 @@ public class MenuHandler : MonoBehaviour {
         SetSocialButtonVisibility();
 
         // The daily bonus appears only after the menu has had a second to animate, and only when
-        // it is available and not yet claimed.
+        // it is available and not yet claimed, and while the menu is still the page in use.
         yield return new WaitForSeconds(1.0f);
-		if(DailyBonusScript.isDailyBonusAvaliable && (DailyBonusScript.i_DailyBonusClaimedState == 0))
+		if(DailyBonusScript.isDailyBonusAvaliable && (DailyBonusScript.i_DailyBonusClaimedState == 0) && StaticVariables.mGameState == eGameState.MAIN_MENU)
 		{
 			StartCoroutine(ShowDailyBonusPage());
 		}
