@@ -10,16 +10,16 @@ public class ButtonClickAnimation : MonoBehaviour, IPointerDownHandler, IPointer
 
         // Stops any bounce still running on this button, so repeated presses don't stack
         // animations.
-        if (base.GetComponent<iTween>()) {
-            iTween[] animations = base.GetComponents<iTween>();
+        if (GetComponent<iTween>()) {
+            iTween[] animations = GetComponents<iTween>();
             for (int i = animations.Length - 1; i >= 0; i--) {
                 Destroy(animations[i]);
             }
         }
         // Reset to rest size, since an interrupted bounce leaves the scale mid-pulse.
-        base.gameObject.transform.localScale = Vector3.one;
+        gameObject.transform.localScale = Vector3.one;
 
-        iTween.PunchScale(base.gameObject, iTween.Hash("amount", Vector3.one * 0.2f, "time", 0.45f, "delay", 0.06f, "easetype", iTween.EaseType.easeOutElastic));
+        iTween.PunchScale(gameObject, iTween.Hash("amount", Vector3.one * 0.2f, "time", 0.45f, "delay", 0.06f, "easetype", iTween.EaseType.easeOutElastic));
     }
 
     public void OnPointerUp(PointerEventData eventData) {
