@@ -234,10 +234,6 @@ public class MenuHandler : MonoBehaviour {
 				{
 					StartCoroutine(CloseDailyBonusPage(0.25f));
 				}
-				else
-				{
-					break;
-				}
 				break;
 			case eGameState.LEVEL_SELECTION:
 				
@@ -267,10 +263,6 @@ public class MenuHandler : MonoBehaviour {
 				else if(_btnName.Equals("Close"))
 				{
 					obj_LevelSelection_PopUp.SetActive(false);
-				}
-				else
-				{
-					break;
 				}
 				break;
 			case eGameState.SETTINGS:
@@ -305,10 +297,6 @@ public class MenuHandler : MonoBehaviour {
 					if(SoundsHandler.Instance) { SoundsHandler.Instance.ChangeSoundState();}
 					// Delayed so the sound state change has applied before the label is read.
 					Invoke("checkForSoundButtons",0.1f);
-				}
-				else
-				{
-					break;
 				}
 				break;
 			case eGameState.UPGRADES:
@@ -361,10 +349,6 @@ public class MenuHandler : MonoBehaviour {
 					if(CommonUIHandler.Instance) { CommonUIHandler.Instance.FadeIn();}
 					StartCoroutine(CloseUpgradePage(0.55f));
 					StartCoroutine(ShowLevelSelectionPage(0.55f));
-				}
-				else
-				{
-					break;
 				}
 				break;
 			default:				
