@@ -36,7 +36,7 @@ public class MenuScene
 		scene.gemBar = Add<ButtonClickAnimation>("GemBar", ui.gameObject).gameObject;
 		ui.txt_Coins = Add<Text>("Coins", scene.coinBar);
 		ui.txt_Diamonds = Add<Text>("Diamonds", scene.gemBar);
-		ui._levelDetails = Enumerable.Range(1, 20).Select(n => new LevelDetails {
+		ui._levelDetails = Enumerable.Range(1, StaticVariables.iTotalLevels).Select(n => new LevelDetails {
 			_Title = "LEVEL " + n, _description = "Stop the attack on district " + n, _ReqFireRate = 20 * n }).ToArray();
 
 		SoundsHandler sounds = scene.sounds = Add<SoundsHandler>("Sounds", root);
@@ -90,7 +90,7 @@ public class MenuScene
 		menu._scrRect = Add<ScrollRect>("Scroll", levels);
 		GameObject content = Make("Content", menu._scrRect.gameObject);
 		menu._contentRect = (RectTransform)content.transform;
-		scene.tiles = Enumerable.Range(1, 20).Select(n => Tile(n, content)).ToArray();
+		scene.tiles = Enumerable.Range(1, StaticVariables.iTotalLevels).Select(n => Tile(n, content)).ToArray();
 		menu.obj_Levels = scene.tiles.Select(t => t.gameObject).ToArray();
 		GameObject details = menu.obj_LevelSelection_PopUp = Make("Details", levels);
 		menu._PlayButtonLS = Make("Play", details);
